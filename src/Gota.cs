@@ -2,9 +2,9 @@ using UnityEngine;
 
 public class Gota : MonoBehaviour
 {
-    //creas el final dela gota (la cantidad de cada unado de sus variables que abarca) y en el color cacchas el obtener componente del árbol que tiene el controlador
+    //creas el final dela gota (la cantidad de cada unado de sus variables que abarca) y en el controlador cacchas el obtener componente del árbol que tiene el controlador
     public GameObject fin;
-    private GameObject color;
+    private GameObject controlador;
     private int atras;
     private Color targetColor; //   el color hacia el que ella se confluirá hacia el.
     private Vector3 finPos; // la posición final hacia la que se moverá la gota
@@ -12,7 +12,7 @@ public class Gota : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        color = GameObject.FindGameObjectWithTag("GameController");
+        controlador = GameObject.FindGameObjectWithTag("GameController");
         // The z depth is truncated to an int, so a spawn z in the range -8 to 7 adds between -0.08
         // and 0.07 per frame to the step.
         atras = (int)transform.position.z;
@@ -35,6 +35,6 @@ public class Gota : MonoBehaviour
     {
         // The lookup happens twice per frame per drop, and it fails if no object has this tag or
         // it lacks Control.
-        return color.GetComponent<Control>().color;
+        return controlador.GetComponent<Control>().color;
     }
 }

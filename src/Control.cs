@@ -17,7 +17,7 @@ public class Control : MonoBehaviour
     //esceso de al inicio hacer su color random y llamar el 
     void Start()
     {
-        color = ColorRand();
+        color = SiguienteColor();
         StartCoroutine(CambiarColor());
     }
 
@@ -35,7 +35,7 @@ public class Control : MonoBehaviour
         while (true)
         {
             Debug.Log("Caaaaaaaaaaaaaaaaaaaaaaaaaaaaaaaaaaaaaaambio");
-            colTarget = ColorRand();
+            colTarget = SiguienteColor();
             yield return new WaitForSeconds(10f);
 
         }
@@ -44,7 +44,7 @@ public class Control : MonoBehaviour
     // le sumas un +1 al rango de actual a base de 0
     // si el color actual es igual a la cuena de colores ponle 0 para que de vuelta al color 0 de la base
    
-    Color ColorRand()
+    Color SiguienteColor()
     {
         // Pre-increment, so the first call returns entry 1 unless the list has one entry; at the
         // end of the list the index wraps back to 0.
